@@ -1,0 +1,6 @@
+/// <summary>
+/// Axis of movement, horizontal or vertical.
+/// </summary>
+public enum Direction {
+    horiz, verti
+}

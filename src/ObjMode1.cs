@@ -1,0 +1,6 @@
+/// <summary>
+/// Parallel to ObjMode with different member names; not interchangeable.
+/// </summary>
+public enum ObjMode1 {
+    Fadeing, DirectionMoveing
+}
