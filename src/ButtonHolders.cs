@@ -53,7 +53,7 @@ public class ButtonHolders : MonoBehaviour {
 			// exit handler replaces the tween.
 			if(selectMode  == ObjMode1.DirectionMoveing)
 			{
-				if(selectDir == Directions.hori){
+				if(selectDir == Directions.horiz){
 					if(isloop){
 						iTween.MoveTo(ChangingObj,iTween.Hash("x",movepos,"time",movetime,"delay",delaytime,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.pingPong,"islocal",true));
 						}
@@ -71,7 +71,7 @@ public class ButtonHolders : MonoBehaviour {
 							}
 			}
 
-			else if(selectMode == ObjMode1.Alpha)
+			else if(selectMode == ObjMode1.Fadeing)
 			{				
 				// Once the fade to alphaval finishes, setfalsefun hides the object.
 				iTween.FadeTo(ChangingObj,iTween.Hash("alpha",alphaval,"time",delaytime,"islocal",true,"OnComplete","setfalsefun","OnCompleteTarget",this.gameObject));
@@ -110,7 +110,7 @@ public class ButtonHolders : MonoBehaviour {
 				redlight.gameObject.SetActive (true);		
 			if(selectMode  == ObjMode1.DirectionMoveing)
 			{
-				if(selectDir == Directions.hori){
+				if(selectDir == Directions.horiz){
 					{
 						iTween.MoveTo(ChangingObj,iTween.Hash("x",moveoldpos,"time",movetime,"delay",delaytime,"easetype",iTween.EaseType.linear,"islocal",true));
 					}
@@ -121,7 +121,7 @@ public class ButtonHolders : MonoBehaviour {
 					}
 				}
 			}
-			else if(selectMode == ObjMode1.Alpha)
+			else if(selectMode == ObjMode1.Fadeing)
 			{
 				// The object is shown again before the quick fade back to full alpha, because the
 				// fade's completion handler had hidden it.

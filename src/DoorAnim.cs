@@ -1,8 +1,5 @@
 using UnityEngine;
 
-public enum ObjMode{fade,DirectionMove}
-public enum Direction{Hori,verti}
-public enum HitMode{ball,human}
 
 /// <summary>
 /// Reacts when the chosen hitter enters the trigger: "Char" for human, "ball" for ball. It turns
@@ -58,7 +55,7 @@ public class DoorAnim : MonoBehaviour {
 				{
 				redlight.gameObject.SetActive(false);
 				}
-				if(selectDir==Direction.Hori){
+				if(selectDir==Direction.horiz){
 					if(ChangingObj)
 					{
 			// moveval is a local target coordinate, not an offset. Only this one axis changes.
@@ -72,7 +69,7 @@ public class DoorAnim : MonoBehaviour {
 					}
 				}
 				
-			}else if(selectMode==ObjMode.fade){
+			}else if(selectMode==ObjMode.Fadeit){
 				if(greenlight)
 				{
 				greenlight.gameObject.SetActive(true);
@@ -101,7 +98,7 @@ public class DoorAnim : MonoBehaviour {
 				redlight.gameObject.SetActive(false);
 				}
 				
-				if(selectDir==Direction.Hori){
+				if(selectDir==Direction.horiz){
 					if(ChangingObj)
 					{
 			iTween.MoveTo(ChangingObj,iTween.Hash("x",moveval,"time",delaytime,"islocal",true));
@@ -113,7 +110,7 @@ public class DoorAnim : MonoBehaviour {
 					}
 				}
 				
-			}else if(selectMode==ObjMode.fade){
+			}else if(selectMode==ObjMode.Fadeit){
 				if(greenlight)
 				{
 				greenlight.gameObject.SetActive(true);
