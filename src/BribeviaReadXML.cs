@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Xml;
+using System.Globalization;
 
 public class BribeviaReadXML : BribeviaMoreGames {
 
@@ -49,8 +50,9 @@ public class BribeviaReadXML : BribeviaMoreGames {
 
 	/// <summary>
 	/// Coroutine run at startup. It fetches the config from the main URL, falls back to the backup
-	/// URL on error, and uses the bundled copy when offline or when both fail. readDataToVariables
-	/// then always runs, so xmlDoc must hold a parsed document by that point.
+	/// URL on an error or a body that is not XML, and uses the bundled copy when offline or when
+	/// both fail. readDataToVariables then runs on the parsed document; without one, the next scene
+	/// loads after NextLevelLoadTime.
 	/// </summary>
 	public IEnumerator LoadXMLData()
 	{
@@ -60,7 +62,7 @@ public class BribeviaReadXML : BribeviaMoreGames {
 		{		
 			WWW www = new WWW (AdIDs.XML_Url);
 			yield return www;
-			if(www.error == null)
+			if(www.error == null && IsWellFormed(www.text))
 			{
 				xmlDoc = new XmlDocument();
 				// A null resolver stops the downloaded document from fetching external entities or
@@ -72,7 +74,7 @@ public class BribeviaReadXML : BribeviaMoreGames {
 			{
 				www = new WWW(AdIDs.Backup_XML_Url);
 				yield return www;
-				if(www.error == null)
+				if(www.error == null && IsWellFormed(www.text))
 				{
 					xmlDoc = new XmlDocument();
 					xmlDoc.XmlResolver = null;
@@ -89,7 +91,27 @@ public class BribeviaReadXML : BribeviaMoreGames {
 			LoadLocalXML();
 		}
 
+		if(xmlDoc.DocumentElement == null)
+		{
+			StartCoroutine(LoadNextLevel(AdIDs.NextLevelLoadTime));
+			yield break;
+		}
 		readDataToVariables();	
+	}
+
+	static bool IsWellFormed(string text)
+	{
+		try
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			doc.LoadXml(text);
+			return true;
+		}
+		catch(XmlException)
+		{
+			return false;
+		}
 	}
 	
 	/// <summary>
@@ -105,10 +127,9 @@ public class BribeviaReadXML : BribeviaMoreGames {
 		CurrentIDLeftPopupInfo = xmlDoc.SelectNodes("gameconfigs/g"+AdIDs.Xml_ID)[0].Attributes.GetNamedItem("popupstLeft").Value;
 		CurrentIDRightPopupInfo = xmlDoc.SelectNodes("gameconfigs/g"+AdIDs.Xml_ID)[0].Attributes.GetNamedItem("popupstRight").Value;
 		
-		// These use the current culture's float.Parse, so a value such as "2.5" may fail on
-		// devices whose decimal separator is a comma.
-		LCAdDelay = float.Parse(xmlDoc.SelectNodes("gameconfigs/g"+AdIDs.Xml_ID)[0].Attributes.GetNamedItem("lcDelay").Value);
-		LFAdDelay = float.Parse(xmlDoc.SelectNodes("gameconfigs/g"+AdIDs.Xml_ID)[0].Attributes.GetNamedItem("lfDelay").Value);
+		// Decimals are written with a dot, whatever the device's locale.
+		LCAdDelay = float.Parse(xmlDoc.SelectNodes("gameconfigs/g"+AdIDs.Xml_ID)[0].Attributes.GetNamedItem("lcDelay").Value, CultureInfo.InvariantCulture);
+		LFAdDelay = float.Parse(xmlDoc.SelectNodes("gameconfigs/g"+AdIDs.Xml_ID)[0].Attributes.GetNamedItem("lfDelay").Value, CultureInfo.InvariantCulture);
 		
 		PublisherName = xmlDoc.SelectNodes("gameconfigs/publisher")[0].Attributes.GetNamedItem("name").Value;
 		MoreGamesPackageName = xmlDoc.SelectNodes("gameconfigs/MoreGames")[0].Attributes.GetNamedItem("url").Value;
@@ -149,7 +170,7 @@ public class BribeviaReadXML : BribeviaMoreGames {
 		if(xmlDoc.SelectNodes("gameconfigs/AdDelay").Count > 0)
 		{
 			string timeString = xmlDoc.SelectNodes("gameconfigs/AdDelay")[0].Attributes.GetNamedItem("seconds").Value;
-			AdIDs.AdDelayTime = float.Parse(timeString);
+			AdIDs.AdDelayTime = float.Parse(timeString, CultureInfo.InvariantCulture);
 		}
 		ReadPopupData();
 
@@ -413,12 +434,12 @@ public class BribeviaReadXML : BribeviaMoreGames {
 		elemList = AdDetailXMLDoc.SelectNodes ("//adsetup/LevelLoadTime");
 		foreach(XmlNode node in elemList)
 		{
-			node.InnerText=AdIDs.NextLevelLoadTime.ToString();		
+			node.InnerText=AdIDs.NextLevelLoadTime.ToString(CultureInfo.InvariantCulture);		
 		}
 		elemList = AdDetailXMLDoc.SelectNodes ("//adsetup/AdDelayTime");
 		foreach(XmlNode node in elemList)
 		{
-			node.InnerText=AdIDs.AdDelayTime.ToString();		
+			node.InnerText=AdIDs.AdDelayTime.ToString(CultureInfo.InvariantCulture);		
 		}
 		elemList = AdDetailXMLDoc.SelectNodes ("//adsetup/ClientID");
 		foreach(XmlNode node in elemList)
@@ -486,7 +507,8 @@ public class BribeviaReadXML : BribeviaMoreGames {
 		AdIDs.Xml_ID = int.Parse (AdDetailXMLDoc.SelectNodes ("adsetup/XmlID")[0].InnerText);
 		AdIDs.IsPortraitGame = bool.Parse (AdDetailXMLDoc.SelectNodes ("adsetup/IsPortraitGame")[0].InnerText);	
 		AdIDs.NextLevel = AdDetailXMLDoc.SelectNodes ("adsetup/NextLevel")[0].InnerText;
-		AdIDs.NextLevelLoadTime = float.Parse (AdDetailXMLDoc.SelectNodes ("adsetup/LevelLoadTime")[0].InnerText);
+		AdIDs.NextLevelLoadTime = float.Parse (AdDetailXMLDoc.SelectNodes ("adsetup/LevelLoadTime")[0].InnerText, CultureInfo.InvariantCulture);
+		AdIDs.AdDelayTime = float.Parse (AdDetailXMLDoc.SelectNodes ("adsetup/AdDelayTime")[0].InnerText, CultureInfo.InvariantCulture);
 		AdIDs.ClientID = AdDetailXMLDoc.SelectNodes ("adsetup/ClientID")[0].InnerText;
 		AdIDs.LeaderBoardID = AdDetailXMLDoc.SelectNodes ("adsetup/LeaderBoardID")[0].InnerText;
 		AdIDs.GameUrl = AdDetailXMLDoc.SelectNodes ("adsetup/MarketLink")[0].InnerText;

@@ -71,6 +71,7 @@ public GameObject manchar;
 	public void hidePause(){
 		GAME_PAUSED=false;
 		Time.timeScale=1;
+		if(Pause_mc)
 		Pause_mc.SetActive(false);
 		
 	}

@@ -14,8 +14,10 @@ public class MovingPlatform : MonoBehaviour {
 		}
 	}
 	void OnCollisionExit(Collision col) {
-		// Any object that leaves is unparented, not only "Char".
-		col.gameObject.transform.parent = null;
+		// Only an object that the platform carries is unparented.
+		if (col.gameObject.transform.parent == transform) {
+			col.gameObject.transform.parent = null;
+		}
 	}
 	
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -7,7 +8,7 @@ using Xunit;
 
 /// <summary>
 /// Each test starts on an empty scene and builds the objects its scene would hold. An error that a
-/// script logs fails the test.
+/// script logs fails the test. Tests run in a locale that writes decimals with a comma.
 /// </summary>
 public abstract class GameTest : IDisposable {
 	StringWriter errors = new StringWriter();
@@ -16,6 +17,7 @@ public abstract class GameTest : IDisposable {
 	protected GameTest() {
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
+		CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
 		Console.SetError(errors);
 	}
 

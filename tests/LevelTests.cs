@@ -94,6 +94,10 @@ public class LevelTests : GameTest {
 		Tap("resetbtn");
 		Assert.Equal("level13_u", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
+		game.Pause_mc = null;
+		SelectWorld.LVL_inum = 4;
+		Tap("resetbtn");
+		Assert.Equal("level14_u", Application.loadedLevelName);
 	}
 
 	[Theory]

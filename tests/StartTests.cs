@@ -5,14 +5,13 @@ using Xunit;
 public class StartTests : GameTest {
 	[Fact]
 	public void StartReadsTheConfigFromXmlUrlThenLoadsNextLevel() {
-		Settings(Config("<publisher name=\"Local publisher\"", "<publisher name=\"Served\""), "file:///missing/backup.xml");
+		Settings(Config("lcDelay=\"2\"", "lcDelay=\"2.5\""), "file:///missing/backup.xml");
 		BribeviaAdsManager ads = Make<BribeviaAdsManager>("BribeviaAdsManager");
 		Frames(0.5f);
-		Assert.Equal("Served", ads.PublisherName);
 		Assert.True(ads.IsMenuAdOn);
 		Assert.Equal("0", ads.AppodealData);
 		Assert.True(ads.IsNoAdsButton);
-		Assert.Equal(2f, ads.LCAdDelay);
+		Assert.Equal(2.5f, ads.LCAdDelay);
 		Assert.Equal("http://localhost:8000/moregames", ads.MoreGamesURL);
 		Assert.Equal("http://localhost:8000/exit", ads.ExitPageURL);
 		Assert.Equal("localhost.moregames", ads.MoreGamesPackageName);
@@ -25,12 +24,15 @@ public class StartTests : GameTest {
 	}
 
 	[Theory]
-	[InlineData(true, true)]
-	[InlineData(false, true)]
-	[InlineData(true, false)]
-	public void StartFallsBackToTheBackupThenTheLocalCopy(bool reachable, bool backupServed) {
+	[InlineData(true, true, false)]
+	[InlineData(false, true, false)]
+	[InlineData(true, false, false)]
+	[InlineData(true, true, true)]
+	[InlineData(true, false, true)]
+	public void StartFallsBackToTheBackupThenTheLocalCopy(bool reachable, bool backupServed, bool malformed) {
 		string backup = "Backup " + System.Guid.NewGuid(), local = "Local " + System.Guid.NewGuid();
-		Settings("file:///missing/ads.xml", backupServed ? Config("Local publisher", backup) : "file:///missing/backup.xml");
+		string broken = malformed ? Config("</gameconfigs>", "") : null;
+		Settings(broken ?? "file:///missing/ads.xml", backupServed ? Config("Local publisher", backup) : broken ?? "file:///missing/backup.xml");
 		string localFile = Path.Combine(Application.dataPath, "Resources", "ads.xml");
 		File.WriteAllText(localFile, File.ReadAllText(localFile).Replace("Local publisher", local));
 		if (!reachable) Application.internetReachability = NetworkReachability.NotReachable;
@@ -42,13 +44,13 @@ public class StartTests : GameTest {
 
 	[Fact]
 	public void OptionalTagsKeepTheirDefaultsAndPortraitGamesReadMg1() {
-		Settings(Config("<Promo code=\"LOCAL\" />", "<AdDelay seconds=\"7\" />"), "");
+		Settings(Config("<Promo code=\"LOCAL\" />", "<AdDelay seconds=\"7.5\" />"), "");
 		AdIDs.IsPortraitGame = true;
 		BribeviaReadXML.SaveAdDetails();
 		BribeviaAdsManager ads = Make<BribeviaAdsManager>("BribeviaAdsManager");
 		Frames(0.5f);
 		Assert.Equal("PROMO2015", ads.PromoCode);
-		Assert.Equal(7f, AdIDs.AdDelayTime);
+		Assert.Equal(7.5f, AdIDs.AdDelayTime);
 		Assert.Equal("http://localhost:8000/moregames/portrait", ads.MoreGamesURL);
 	}
 
@@ -103,16 +105,18 @@ public class StartTests : GameTest {
 		Settings("http://localhost:9/ads.xml", "http://localhost:9/backup.xml");
 		AdIDs.Xml_ID = 7;
 		AdIDs.IsPortraitGame = true;
-		AdIDs.NextLevelLoadTime = 3;
+		AdIDs.NextLevelLoadTime = 3.5f;
 		AdIDs.GameCaption = "Caption";
 		BribeviaReadXML.SaveAdDetails();
 		AdIDs.Xml_ID = 0;
 		AdIDs.IsPortraitGame = false;
 		AdIDs.GameCaption = AdIDs.XML_Url = null;
+		// Read back on a device with another locale.
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		BribeviaReadXML.GetAdDetails();
 		Assert.Equal(7, AdIDs.Xml_ID);
 		Assert.True(AdIDs.IsPortraitGame);
-		Assert.Equal(3f, AdIDs.NextLevelLoadTime);
+		Assert.Equal(3.5f, AdIDs.NextLevelLoadTime);
 		Assert.Equal("Caption", AdIDs.GameCaption);
 		Assert.Equal("http://localhost:9/ads.xml", AdIDs.XML_Url);
 		Assert.Equal("Menu", AdIDs.NextLevel);
