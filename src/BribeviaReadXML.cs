@@ -141,18 +141,18 @@ public class BribeviaReadXML : BribeviaMoreGames {
 
 		Debug.Log("current id info : " + CurrentIDInfo + " :: "+ PromoCode);
 
-		// st must hold at least four underscore-separated parts, or Temp[3] throws. For example,
+		// st must hold at least four underscore-separated parts, or IDInfoParts[3] throws. For example,
 		// "1_a_b_0" turns the menu ad on, sets AppodealData to "a" and AdmobXmlData to "b", and
 		// leaves the no-ads button off.
-		string[] Temp = CurrentIDInfo.Split('_');
-		if (Temp[0] == "1")
+		string[] IDInfoParts = CurrentIDInfo.Split('_');
+		if (IDInfoParts[0] == "1")
 		{
 			BribeviaDebug.Log ("Menu Ad true");
 			IsMenuAdOn = true;
 		}
-		AppodealData = Temp[1];	
-		AdmobXmlData = Temp[2];
-		if (Temp[3] == "1") {
+		AppodealData = IDInfoParts[1];	
+		AdmobXmlData = IDInfoParts[2];
+		if (IDInfoParts[3] == "1") {
 						IsNoAdsButton = true;	
 		}
 
