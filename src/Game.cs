@@ -86,7 +86,7 @@ public GameObject manchar;
         charDead = true;
 		Debug.Log("kkk....cURRENT_LEVEL ::"+ SelectWorld.CURRENT_LEVEL);
 		PlayEffect.obj.dieEff(SelectWorld.CURRENT_LEVEL);
-		Invoke("levelcompletefun",dietimar[((SelectWorld.CURRENT_LEVEL)-1)]);	
+		Invoke("levelcompletefun",dietimar[SelectWorld.CURRENT_LEVEL-1]);	
 	}
 	
 	/// <summary>

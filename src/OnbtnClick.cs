@@ -2,7 +2,6 @@ using UnityEngine;
 public class OnbtnClick : MonoBehaviour {
     private int introimg;
     private string sbtnname;
-    private static System.Collections.Generic.Dictionary<string, int> ad;
 
  
     // Use this for initialization
