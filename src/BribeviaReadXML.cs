@@ -141,9 +141,9 @@ public class BribeviaReadXML : BribeviaMoreGames {
 
 		Debug.Log("current id info : " + CurrentIDInfo + " :: "+ PromoCode);
 
-		// st must hold at least four underscore-separated parts, or IDInfoParts[3] throws. For example,
-		// "1_a_b_0" turns the menu ad on, sets AppodealData to "a" and AdmobXmlData to "b", and
-		// leaves the no-ads button off.
+		// st must hold at least four underscore-separated parts, or IDInfoParts[3] throws. For
+		// example, "1_a_b_0" turns the menu ad on, sets AppodealData to "a" and AdmobXmlData to "b",
+		// and leaves the no-ads button off.
 		string[] IDInfoParts = CurrentIDInfo.Split('_');
 		if (IDInfoParts[0] == "1")
 		{
